@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Compila una vez y corre el programa en una carpeta nueva, como un cliente
 d=$(mktemp -d)
-dotnet build "$(dirname "$0")/../src/FacturacionConsolaSignalR" -o "$d/bin" -v q --nologo >/dev/null || exit 1
+dotnet build "$(dirname "$0")/../src/FacturacionConsolaSignalR" -o "$d/bin" -v q --nologo || exit 1
 cd "$d"
 ok=0; mal=0
 prueba() { if eval "$2"; then ok=$((ok+1)); else mal=$((mal+1)); echo "FALLO: $1"; fi; }
